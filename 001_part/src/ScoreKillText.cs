@@ -1,0 +1,33 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class ScoreKillText : MonoBehaviour {
+	// Use this for initialization
+	public virtual IEnumerator  Start (){
+		// Starts at 5% of screen height; Update grows it toward 10%.
+		GetComponent<GUIText>().fontSize = (int)((Screen.height)*0.05f);
+		yield return new WaitForSeconds(1.5f);
+		// Destroying the parent removes the whole penalty object after 1.5 seconds.
+		Destroy(transform.parent.gameObject);
+	}
+	
+	// Update is called once per frame
+	public virtual void  Update (){
+		GetComponent<GUIText>().fontSize = (int)Mathf.Lerp(GetComponent<GUIText>().fontSize, (Screen.height)*0.1f,Time.deltaTime);
+		float a = Mathf.Lerp(GetComponent<GUIText>().color.a,0,Time.deltaTime);
+		Color color = GetComponent<GUIText>().color;
+		float _color_a;
+		Vector3 pos;
+		float _pos_y;
+		color.a = _color_a = a;
+		Color _GetComponent_GUIText_color_;
+		GetComponent<GUIText>().color = _GetComponent_GUIText_color_ = color;
+		// Drifts toward y 0.65 in screen space while it fades out.
+		float b = Mathf.Lerp(transform.localPosition.y, 0.65f,Time.deltaTime);
+			pos = transform.localPosition;
+		pos.y = _pos_y = b;
+		Vector3 _transform_localPosition_;
+		transform.localPosition = _transform_localPosition_ = pos;
+}
+}

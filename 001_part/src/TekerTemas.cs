@@ -1,0 +1,14 @@
+using System;
+using UnityEngine;
+/// <summary>
+/// Empty component with no behaviour.
+/// </summary>
+[Serializable]
+public class TekerTemas : MonoBehaviour{
+	public virtual void Start () {
+		
+	}
+	public virtual void Update () {
+		
+	}
+}
