@@ -5,7 +5,7 @@ public class Restart : MonoBehaviour {
 	public virtual void  OnMouseDown (){
 		GameObject.Find("Ses").SendMessage("Click");
 		Time.timeScale = 1;
-		Menuler.Menu = false;
+		LevelManager.Menu = false;
 		// An ad shows only 45 seconds after the last one, and then on every second qualifying
 		// restart.
 		if(Time.time - PlayerPrefs.GetFloat("rek") > 45){

@@ -5,7 +5,7 @@ public class RestartButton : MonoBehaviour{
 public virtual void OnMouseDown(){
  // Resets time first, because the menu may have slowed it.
  Time.timeScale = 1;
- Menuler.Menu = false;
+ LevelManager.Menu = false;
  Application.LoadLevel(Application.loadedLevel);
 }
 }
