@@ -44,7 +44,7 @@ public class MotorScript : MonoBehaviour{
 	 FirstWheel.maxAngularVelocity = 250;
 	 // Low spin limit resists flipping; a rocket raises it to 5 and restores it to 2 afterwards.
 	 GetComponent<Rigidbody>().maxAngularVelocity = 3;
-	 GetComponent<Rigidbody>().centerOfMass = new Vector3(CenterOfMass.localPosition.x * transform.localScale.x,CenterOfMass.localPosition.z * transform.localScale.z,CenterOfMass.localPosition.z * transform.localScale.z);
+	 GetComponent<Rigidbody>().centerOfMass = new Vector3(CenterOfMass.localPosition.x * transform.localScale.x,CenterOfMass.localPosition.y * transform.localScale.y,CenterOfMass.localPosition.z * transform.localScale.z);
 	 // Starting x offsets, used below to pin the wheels every step.
 	 LocPosW1 = FirstWheel.transform.localPosition;
 	 LocPosW2 = SecWheel.transform.localPosition;
