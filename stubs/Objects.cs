@@ -36,6 +36,7 @@ namespace UnityEngine {
 		public string tag = "Untagged";
 		public Transform transform { get; private set; }
 		public GameObject(string name) { this.name = name; transform = AddComponent<Transform>(); scene.Add(this); }
+		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		public void SetActive(bool value) { active = value; }
 		public T AddComponent<T>() where T : Component, new() {
@@ -225,6 +226,7 @@ namespace UnityEngine {
 			Time.timeScale = 1;
 			Application.loadedLevel = 0;
 			Application.pending = -1;
+			Application.buildLevel = null;
 		}
 		internal static bool Call(Component c, string name, object value) {
 			if (!c)
