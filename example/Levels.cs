@@ -53,6 +53,7 @@ public static class Levels {
 		GameObject save = Make("SavePoint");
 		save.transform.position = new Vector3(40, 2, 0);
 		save.AddComponent<SavePoint>();
+		Make("Varis").AddComponent<Varis>();
 		Make("Restart").AddComponent<Restart>();
 	}
 

@@ -39,6 +39,10 @@ Input.SetKey("x", false);
 Frames(300);
 Console.WriteLine("brake released: wheel mass " + motor.FirstWheel.mass + ", Speed " + motor.Speed + ", rocket scale " + GameObject.Find("Rocket").transform.localScale);
 
+body.SendMessage("Catch", true);
+Console.WriteLine("caught: kinematic " + bike.isKinematic);
+GameObject.Find("Varis").SendMessage("OnTriggerEnter", body.GetComponent<Collider>());
+Console.WriteLine("released by Varis: kinematic " + bike.isKinematic);
 GameObject.Find("SavePoint").SendMessage("OnTriggerEnter", body.GetComponent<Collider>());
 Console.WriteLine("checkpoint saved: " + PlayerPrefs.GetFloat("PX") + ", " + PlayerPrefs.GetFloat("PY") + ", " + PlayerPrefs.GetFloat("PZ") + " on level " + PlayerPrefs.GetInt("Level"));
 

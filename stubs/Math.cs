@@ -47,7 +47,7 @@ namespace UnityEngine {
 		}
 		static float Degrees(double radians) {
 			float d = (float)(radians * 180 / Math.PI);
-			if (d < 0)
+			if (d <= 0)
 				d += 360;
 			return d >= 360 ? d - 360 : d;
 		}
