@@ -126,7 +126,7 @@ namespace UnityEngine {
 				rotation = r;
 			}
 		}
-		Vector3 lossyScale { get { return parent ? Vector3.Scale(parent.lossyScale, localScale) : localScale; } }
+		internal Vector3 lossyScale { get { return parent ? Vector3.Scale(parent.lossyScale, localScale) : localScale; } }
 		public Vector3 position {
 			get { return parent ? parent.TransformPoint(localPosition) : localPosition; }
 			set { localPosition = parent ? parent.InverseTransformPoint(value) : value; }

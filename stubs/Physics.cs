@@ -56,7 +56,7 @@ namespace UnityEngine {
 			Vector3 d = direction / direction.magnitude;
 			float nearest = float.MaxValue;
 			foreach (BoxCollider box in GameObject.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<BoxCollider>())) {
-				Vector3 c = box.transform.TransformPoint(box.center), half = Vector3.Scale(box.size, box.transform.localScale) / 2;
+				Vector3 c = box.transform.TransformPoint(box.center), half = Vector3.Scale(box.size, box.transform.lossyScale) / 2;
 				float near = 0, far = maxDistance;
 				for (int i = 0; i < 3 && near <= far; i++) {
 					if (Math.Abs(d[i]) < 1e-9f) {
