@@ -189,7 +189,8 @@ namespace UnityEngine {
 		internal static int frame;
 		internal static List<Coroutine> coroutines = new List<Coroutine>();
 		// Start once for each behaviour before its first update, FixedUpdate, Update, then the coroutines.
-		public static void Frame(float seconds = 0.02f) {
+		// As in the engine, a frame may run no physics step (FixedUpdate) or several: the host says how many.
+		public static void Frame(float seconds = 0.02f, int physicsSteps = 1) {
 			Application.LoadPending();
 			frame++;
 			Time.deltaTime = seconds * Time.timeScale;
@@ -198,8 +199,9 @@ namespace UnityEngine {
 				b.started = true;
 				Call(b, "Start", null);
 			}
-			foreach (MonoBehaviour b in Live().Where(b => b.started))
-				Call(b, "FixedUpdate", null);
+			for (int step = 0; step < physicsSteps; step++)
+				foreach (MonoBehaviour b in Live().Where(b => b.started))
+					Call(b, "FixedUpdate", null);
 			foreach (MonoBehaviour b in Live().Where(b => b.started))
 				Call(b, "Update", null);
 			foreach (Coroutine c in coroutines.ToArray())
