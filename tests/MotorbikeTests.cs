@@ -83,6 +83,13 @@ public class MotorbikeTests : Host {
 		Assert.Equal(3, motor.FirstWheel.mass);
 		Assert.Equal(100, motor.SecWheel.maxAngularVelocity);
 		Assert.False(motor.SecWheel.constraints.HasFlag(RigidbodyConstraints.FreezeRotationZ));
+		// Released on a frame that runs no physics step: the next step still releases the brake.
+		Input.SetKey("x", true);
+		Engine.Frame();
+		Input.SetKey("x", false);
+		Engine.Frame(0.02f, 0);
+		Engine.Frame();
+		Assert.Equal(3, motor.FirstWheel.mass);
 	}
 
 	[Fact]
@@ -101,6 +108,20 @@ public class MotorbikeTests : Host {
 		Press("f");
 		Frames(15);
 		Assert.Equal(20, bike.velocity.y);
+		// Pressed on a frame with no physics step, the key is still read by the next step; on a
+		// frame with two steps it is read once, so a doubled jump is not undone by a second one.
+		Input.SetKey("f", true);
+		Engine.Frame(0.02f, 0);
+		Engine.Frame();
+		Assert.Equal(1200, bike.mass);
+		Input.SetKey("f", false);
+		Frames(15);
+		body.SendMessage("Ziplat", 2);
+		Input.SetKey("f", true);
+		Engine.Frame(0.02f, 2);
+		Input.SetKey("f", false);
+		Frames(15);
+		Assert.Equal(40, bike.velocity.y);
 	}
 
 	[Fact]

@@ -26,6 +26,10 @@ public class MotorScript : MonoBehaviour{
  private float Gaz;
  private float Kuvvet;
  private int ZK = 1;
+ // Keys held at the last physics step: a press or release is read once, on the step after it.
+ private bool fBasili;
+ private bool rBasili;
+ private bool xBasili;
 	/// <summary>
 	/// Publishes the camera settings to statics and hides the rocket at zero scale.
 	/// </summary>
@@ -94,7 +98,7 @@ public class MotorScript : MonoBehaviour{
 	  FirstWheel.GetComponent<Rigidbody>().maxAngularVelocity = 0;
 	 }
 	 // Releasing X restores wheel mass 3, unlocks z rotation and sets both spin limits to 100.
-	 if(Input.GetKeyUp("x")){
+	 if(xBasili && !Input.GetKey("x")){
 	  FirstWheel.constraints = RigidbodyConstraints.None;
 	  FirstWheel.constraints = RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY;
 	  SecWheel.constraints = RigidbodyConstraints.None;
@@ -113,12 +117,12 @@ public class MotorScript : MonoBehaviour{
 	  GameObject.Find("SagAyak").GetComponent<Rigidbody>().AddForce(Vector3.right*800 * Kuvvet* Input.GetAxis("Vertical"));
 	  GameObject.Find("GobekKemigi").GetComponent<Rigidbody>().AddForce(Vector3.up*1000 * Kuvvet * -Input.GetAxis("Vertical"));
 	  // Jump starts only while grounded.
-	  if((Input.GetKeyDown("f")))
+	  if(Input.GetKey("f") && !fBasili)
 		if(IsBGrounded.IsGrounded)
 	     StartCoroutine(Jump());
 	 // One boost at a time; rocket stays true until Rocketf finishes.
 	 if(!rocket)
-	  if((Input.GetKeyDown("r")))
+	  if(Input.GetKey("r") && !rBasili)
 	   StartCoroutine(Rocketf());
 	 }else{
 	  GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
@@ -126,6 +130,9 @@ public class MotorScript : MonoBehaviour{
 	  SecWheel.constraints = RigidbodyConstraints.None;
 	 }
 	}
+	fBasili = Input.GetKey("f");
+	rBasili = Input.GetKey("r");
+	xBasili = Input.GetKey("x");
 	}
 	/// <summary>
 	/// Holds the body and pelvis heavy for 0.3 s, then sets vertical speed to 20*ZK; with ZK=2,
