@@ -73,7 +73,7 @@ namespace UnityEngine {
 	}
 
 	public static class Mathf {
-		internal static float Clamp01(float t) { return Math.Max(0, Math.Min(1, t)); }
+		public static float Clamp01(float t) { return Math.Max(0, Math.Min(1, t)); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 	}
 

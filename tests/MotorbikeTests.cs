@@ -209,11 +209,15 @@ public class MotorbikeTests : Host {
 		GameObject moto = Make("Moto");
 		WheelCollider rear = Make("Rear").AddComponent<WheelCollider>();
 		moto.AddComponent<MotoScript>().ArkaTeker = rear;
+		Input.SetAxis("Horizontal", -0.5f);
+		Engine.Frame();
+		Assert.Equal(-30, rear.motorTorque);
+		Assert.Equal(100, rear.brakeTorque);
 		Input.SetAxis("Horizontal", 0.5f);
 		Input.SetKey("q", true);
 		Engine.Frame(0.25f);
 		Assert.Equal(30, rear.motorTorque);
-		Assert.Equal(100, rear.brakeTorque);
+		Assert.Equal(0, rear.brakeTorque);
 		Assert.Equal(330, moto.transform.localEulerAngles.x, 2);
 		Input.SetKey("q", false);
 		Input.SetKey("e", true);
