@@ -196,6 +196,7 @@ public class LevelFlowTests : Host {
 		Assert.DoesNotContain("ad:", log.ToString());
 		close.SendMessage("OnMouseDown");
 		Assert.Contains("ad: one would show now", log.ToString());
+		Assert.Equal(0, PlayerPrefs.GetInt("reklamint"));
 	}
 
 	[Fact]

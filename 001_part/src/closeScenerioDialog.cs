@@ -8,6 +8,7 @@ public class closeScenerioDialog : MonoBehaviour {
 		if(PlayerPrefs.GetInt("reklamint") > 1){
 			PlayerPrefs.SetFloat("rek",Time.time);
 			GameObject.Find("Reklam").SendMessage("Show");
+			PlayerPrefs.SetInt("reklamint",0);
 
 		}
 		// Switches to career mode at the level stored under "Career".
