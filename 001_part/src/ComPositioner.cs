@@ -18,18 +18,14 @@ public class ComPositioner : MonoBehaviour {
 	if(!(Player.transform.localEulerAngles.x >= 45)){
 		float a = StartPos+((Player.transform.localEulerAngles.x)/45);
 		Vector3 pos2 = Com.transform.localPosition;
-		float _pos2_z;
-		pos2.z = _pos2_z = a;
-		Vector3 _Com_transform_localPosition_;
-		Com.transform.localPosition = _Com_transform_localPosition_ = pos2;
+		pos2.z = a;
+		Com.transform.localPosition = pos2;
 	}
 	else if(!(Player.transform.localEulerAngles.x <= 315)){
 		float b = StartPos-((360-(Player.transform.localEulerAngles.x))/45);
 			Vector3 pos = Com.transform.localPosition;
-		float _pos_z;
-		pos.z = _pos_z = b;
-		Vector3 _Com_transform_localPosition__;
-		Com.transform.localPosition = _Com_transform_localPosition__ = pos;
+		pos.z = b;
+		Com.transform.localPosition = pos;
 		}
 	}
 }

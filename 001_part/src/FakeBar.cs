@@ -5,12 +5,9 @@ public class FakeBar : MonoBehaviour {
 	// Use this for initialization
 	public virtual void  Start (){
 		// Starts empty; Update then eases the width toward 1.
-		int _sca = 0;
 		Vector3 scale = transform.localScale;
-		float _scale_x;
-		scale.x = _scale_x = _sca;
-		Vector3 _transform_localScale_;
-		transform.localScale = _transform_localScale_ = scale;
+		scale.x = 0;
+		transform.localScale = scale;
 	}
 	
 	// Update is called once per frame
@@ -18,18 +15,13 @@ public class FakeBar : MonoBehaviour {
 		// Each frame closes a share of the remaining gap, so growth slows near full width.
 		float x = Mathf.Lerp(transform.localScale.x,1,Time.deltaTime*2);
 		Vector3 scale = transform.localScale;
-		float _scale_x;
-		float _pos_x;
 		Vector3 pos;
-		Vector3 _transform_localScale_;
-		scale.x = _scale_x = x;
-		Vector3 _transform_localScale__;
-		transform.localScale = _transform_localScale__ = scale;
+		scale.x = x;
+		transform.localScale = scale;
 		// Offsetting by half the width makes a centred, unit-wide bar grow rightward from x 0.
 		float a = transform.localScale.x/2;
 		pos = transform.localPosition;
-		pos.x = _pos_x = a;
-		Vector3 _transform_localPosition_;
-		transform.localPosition = _transform_localPosition_ = pos;
+		pos.x = a;
+		transform.localPosition = pos;
 	}
 }

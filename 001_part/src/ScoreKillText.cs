@@ -21,17 +21,13 @@ public class ScoreKillText : MonoBehaviour {
 		GetComponent<GUIText>().fontSize = (int)boyut;
 		float a = Mathf.Lerp(GetComponent<GUIText>().color.a,0,Time.deltaTime);
 		Color color = GetComponent<GUIText>().color;
-		float _color_a;
 		Vector3 pos;
-		float _pos_y;
-		color.a = _color_a = a;
-		Color _GetComponent_GUIText_color_;
-		GetComponent<GUIText>().color = _GetComponent_GUIText_color_ = color;
+		color.a = a;
+		GetComponent<GUIText>().color = color;
 		// Drifts toward y 0.65 in screen space while it fades out.
 		float b = Mathf.Lerp(transform.localPosition.y, 0.65f,Time.deltaTime);
 			pos = transform.localPosition;
-		pos.y = _pos_y = b;
-		Vector3 _transform_localPosition_;
-		transform.localPosition = _transform_localPosition_ = pos;
+		pos.y = b;
+		transform.localPosition = pos;
 }
 }
