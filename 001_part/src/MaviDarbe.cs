@@ -9,7 +9,7 @@ private bool Vur = false;
 	/// </summary>
 	public virtual void Start () {
 	 startPoz = transform.localPosition.z;
-	 float p = UnityEngine.Random.Range(1f * startPoz,1f * (startPoz-2));
+	 float p = UnityEngine.Random.Range(startPoz,startPoz-2);
 	 Vector3 pos = transform.localPosition;
 	 pos.z = p;
 	 transform.localPosition = pos;

@@ -17,9 +17,8 @@ public class MotorDondur : MonoBehaviour{
 	 {
 	  x.gameObject.GetComponent<Rigidbody>().isKinematic = true;
 	  for(int c=10;c<=60;c+=10){
-	  int n = c;
 	  Vector3 c3 = x.gameObject.transform.localEulerAngles;
-	  c3.y = n;
+	  c3.y = c;
 	  x.gameObject.transform.localEulerAngles = c3;
 	  yield return null;
 	 }
