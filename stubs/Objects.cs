@@ -206,7 +206,6 @@ namespace UnityEngine {
 				Call(b, "Update", null);
 			foreach (Coroutine c in coroutines.ToArray())
 				c.Resume();
-			Input.EndFrame();
 		}
 		static List<MonoBehaviour> Live() {
 			return GameObject.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();

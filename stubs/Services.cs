@@ -11,16 +11,13 @@ namespace UnityEngine {
 
 	public static class Input {
 		static Dictionary<string, float> axes = new Dictionary<string, float>();
-		static HashSet<string> held = new HashSet<string>(), last = new HashSet<string>();
+		static HashSet<string> held = new HashSet<string>();
 		public static float GetAxis(string axisName) { return axes.TryGetValue(axisName, out float v) ? v : 0; }
 		public static bool GetKey(string name) { return held.Contains(name); }
-		public static bool GetKeyDown(string name) { return held.Contains(name) && !last.Contains(name); }
-		public static bool GetKeyUp(string name) { return !held.Contains(name) && last.Contains(name); }
 		// The host's part: what the player holds.
 		public static void SetAxis(string axisName, float value) { axes[axisName] = value; }
 		public static void SetKey(string name, bool down) { if (down) held.Add(name); else held.Remove(name); }
-		internal static void EndFrame() { last = new HashSet<string>(held); }
-		internal static void Clear() { axes.Clear(); held.Clear(); last.Clear(); }
+		internal static void Clear() { axes.Clear(); held.Clear(); }
 	}
 
 	public static class PlayerPrefs {
